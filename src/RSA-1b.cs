@@ -39,6 +39,14 @@ namespace RSA_algorithm
             //encrytion method
             double[] crpt = new double[msg.Length];
             double[] dpt = new double[msg.Length];
+            foreach (char ch in msg)
+            {
+                if (ch >= n)
+                {
+                    Console.WriteLine("n must be larger than every character code of the message");
+                    return;
+                }
+            }
             Console.Write("encrypted text : ");
             for (i = 0; i < msg.Length; i++)
             {
@@ -53,9 +61,9 @@ namespace RSA_algorithm
             
             // decrypting
 
-            for (i = 0; i < 10000; i++)
+            for (i = 0; i < euler; i++)
             {
-                // This searches i from 0 to 9999 for i*e ≡ 1 (mod euler). With p=3, q=11 and e=3,
+                // This searches i from 0 to euler-1 for i*e ≡ 1 (mod euler). With p=3, q=11 and e=3,
                 // euler=20 and i=7 gives 21 % 20 = 1, so d=7. If no i matches, dd stays 0.
                 double res = (i * e) % euler;
                 if (res == 1)
@@ -66,6 +74,11 @@ namespace RSA_algorithm
             }
             d = dd % (euler);
             Console.WriteLine(string.Format("d= : {0} ",d));
+            if (d == 0)
+            {
+                Console.WriteLine("e has no inverse mod euler, so the message cannot be decrypted");
+                return;
+            }
             for (i = 0; i < msg.Length; i++)
             {
                 System.Numerics.BigInteger ans;
