@@ -15,7 +15,7 @@ namespace RSA_algorithm
         }
         public void start()
         {
-            int i, p, q, j;
+            int i, p, q;
             double n, euler, e, d;
             double dd=0;
             Console.Write("enter p       : ");
@@ -81,10 +81,8 @@ namespace RSA_algorithm
             }
             for (i = 0; i < msg.Length; i++)
             {
-                System.Numerics.BigInteger ans;
-                ans = System.Numerics.BigInteger.ModPow((System.Numerics.BigInteger)crpt[i], (System.Numerics.BigInteger)d, (System.Numerics.BigInteger)n);
                 // The decrypted value is cast back to a character code for printing.
-                dpt[i] = (long)ans;
+                dpt[i] = (long)System.Numerics.BigInteger.ModPow((System.Numerics.BigInteger)crpt[i], (System.Numerics.BigInteger)d, (System.Numerics.BigInteger)n);
                 Console.Write(string.Format("{0}",(char)dpt[i]));
             }
             Console.ReadLine();
@@ -95,8 +93,7 @@ namespace RSA_algorithm
     {
         static void Main(string[] args)
         {
-            RsaCipher obj = new RsaCipher();
-            obj.start();
+            new RsaCipher().start();
         }
     }
 }
